@@ -1,0 +1,12 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class DayNightItem
+{
+    public Material material;
+
+    public Texture dayTexture;
+
+    public Texture nightTexture;
+}
