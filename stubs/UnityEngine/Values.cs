@@ -21,11 +21,6 @@ namespace UnityEngine
         {
             return new Vector3(v.x, v.y, 0);
         }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:0.###}, {1:0.###})", x, y);
-        }
     }
 
     public struct Vector3
