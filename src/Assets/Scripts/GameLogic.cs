@@ -82,8 +82,9 @@ public class GameLogic : MonoBehaviour
             case MENU_ITEM.O_EASY:
             case MENU_ITEM.O_MEDIUM:
             case MENU_ITEM.O_HARD:
-                PlayerPrefs.SetInt("option_diff", menuItem - MENU_ITEM.O_EASY + (int) DIFF.EASY);
-                BattleSheepGUIClass.UpdateDiff(menuItem - MENU_ITEM.O_EASY + (int) DIFF.EASY);
+                int diff = menuItem - MENU_ITEM.O_EASY + (int) DIFF.EASY;
+                PlayerPrefs.SetInt("option_diff", diff);
+                BattleSheepGUIClass.UpdateDiff(diff);
                 break;
             case MENU_ITEM.SOUND:
             case MENU_ITEM.MUSIC:
