@@ -69,7 +69,7 @@ namespace UnityEngine
             Send(live, "LateUpdate");
             GUI.draws.Clear();
             Send(live, "OnGUI");
-            foreach (Object o in destroyQueue.ToArray()) Kill(o);
+            foreach (Object o in destroyQueue) Kill(o);
             destroyQueue.Clear();
         }
 
@@ -261,8 +261,8 @@ namespace UnityEngine
         {
             Dictionary<string, string> prefs = new Dictionary<string, string>();
             if (File.Exists(path))
-                foreach (string line in File.ReadAllLines(path))
-                    if (line.Contains('=')) prefs[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+                foreach (string[] pair in File.ReadAllLines(path).Select(line => line.Split('=', 2)))
+                    if (pair.Length == 2) prefs[pair[0]] = pair[1];
             return prefs;
         }
 
