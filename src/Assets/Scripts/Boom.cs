@@ -23,26 +23,26 @@ public class Boom : MonoBehaviour
         // Correct texture coordinates = first row first as seen from openGL.
         int u = 0;                   // Column 0..uvAnimationTileX-1
         int v = 0;                   // First row as seen in openGL.
-        Vector2 index2 = new Vector2(u * size.x, 1.0F - size.y - v * size.y);
+        Vector2 offset = new Vector2(u * size.x, 1.0F - size.y - v * size.y);
         // Set size to match upper left corner of texture (uv ranging 0.0 to 1.0)
-        renderer.material.SetTextureOffset("_MainTex", index2);
+        renderer.material.SetTextureOffset("_MainTex", offset);
         renderer.material.SetTextureScale("_MainTex", size);
     }
 
     public virtual void Update()
     {
-        timer = ((float)timer + Time.deltaTime);
-        int index = (int)((float)timer * (float)framesPerSecond);
-        if ((int)index >= (int)uvAnimationTileX * (int)uvAnimationTileY) UnityEngine.Object.Destroy(this.gameObject);
-        if ( (int)oldIndex == (int)index) return;
+        timer += Time.deltaTime;
+        int index = (int)(timer * framesPerSecond);
+        if (index >= uvAnimationTileX * uvAnimationTileY) Destroy(gameObject);
+        if (oldIndex == index) return;
         oldIndex = index;
         Vector2 size = new Vector2(1 / (float)uvAnimationTileX, 1 / (float)uvAnimationTileY);
         // Correct texture coordinates = first row first as seen from openGL.
-        int u = index % (int)uvAnimationTileX;                   // Column 0..uvAnimationTileX-1
-        int v = index / (int)uvAnimationTileX;                   // First row as seen in openGL.
-        Vector2 index2 = new Vector2(u * size.x, 1.0F - size.y - v * size.y);
+        int u = index % uvAnimationTileX;                        // Column 0..uvAnimationTileX-1
+        int v = index / uvAnimationTileX;                        // First row as seen in openGL.
+        Vector2 offset = new Vector2(u * size.x, 1.0F - size.y - v * size.y);
         // Set size to match upper left corner of texture (uv ranging 0.0 to 1.0)
-        renderer.material.SetTextureOffset("_MainTex", index2);
+        renderer.material.SetTextureOffset("_MainTex", offset);
         renderer.material.SetTextureScale("_MainTex", size);
     }
 
