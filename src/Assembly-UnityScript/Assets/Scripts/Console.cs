@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -58,10 +57,7 @@ public class Console : MonoBehaviour
         {
             if (i + startNumber >= consoleContent.length)
                 break;
-            var value = consoleContent[i + startNumber];
-            if (!(value is string))
-                value = RuntimeServices.Coerce(value, typeof (string));
-            string str = (string) value;
+            string str = (string) consoleContent[i + startNumber];
             GUI.contentColor = new Color(0, 0, 0, 0.5f);
             GUI.Label(new Rect(31, STRING_HEIGHT*i + 23, STRING_WIDTH, 20), str);
             GUI.contentColor = new Color(1, 1, 1, 0.5f);
