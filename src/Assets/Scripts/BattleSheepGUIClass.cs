@@ -303,7 +303,7 @@ public class BattleSheepGUIClass : GUIClass
             case MENU_ITEM.FIRE:
                 break;
             default:
-                ((MonoBehaviour)this).audio.Play();
+                audio.Play();
                 break;
         }
         GameLogic.MenuItemClick(menuItem);
@@ -312,13 +312,13 @@ public class BattleSheepGUIClass : GUIClass
 
     public static void UpdateDiff(int diff)
     {
-        GUIElementClass[] cache = new GUIElementClass[] {GUIClass.GetGUIElementByMenuItem(MENU_ITEM.O_EASY, true), GUIClass.GetGUIElementByMenuItem(MENU_ITEM.O_MEDIUM, true), GUIClass.GetGUIElementByMenuItem(MENU_ITEM.O_HARD, true)};
-        if (diff == 1) cache[0].guiTexture.texture = BattleSheepGUIObject().miaEasyTexture;
-        else cache[0].guiTexture.texture = BattleSheepGUIObject().miiEasyTexture;
-        if (diff == 2) cache[1].guiTexture.texture = BattleSheepGUIObject().miaMediumTexture;
-        else cache[1].guiTexture.texture = BattleSheepGUIObject().miiMediumTexture;
-        if (diff == 3) cache[2].guiTexture.texture = BattleSheepGUIObject().miaHardTexture;
-        else cache[2].guiTexture.texture = BattleSheepGUIObject().miiHardTexture;
+        GUIElementClass[] optionDiffButtons = new GUIElementClass[] {GUIClass.GetGUIElementByMenuItem(MENU_ITEM.O_EASY, true), GUIClass.GetGUIElementByMenuItem(MENU_ITEM.O_MEDIUM, true), GUIClass.GetGUIElementByMenuItem(MENU_ITEM.O_HARD, true)};
+        if (diff == (int) DIFF.EASY) optionDiffButtons[0].guiTexture.texture = BattleSheepGUIObject().miaEasyTexture;
+        else optionDiffButtons[0].guiTexture.texture = BattleSheepGUIObject().miiEasyTexture;
+        if (diff == (int) DIFF.MEDIUM) optionDiffButtons[1].guiTexture.texture = BattleSheepGUIObject().miaMediumTexture;
+        else optionDiffButtons[1].guiTexture.texture = BattleSheepGUIObject().miiMediumTexture;
+        if (diff == (int) DIFF.HARD) optionDiffButtons[2].guiTexture.texture = BattleSheepGUIObject().miaHardTexture;
+        else optionDiffButtons[2].guiTexture.texture = BattleSheepGUIObject().miiHardTexture;
     }
 
     public virtual void Main()

@@ -8,7 +8,7 @@ public class GUIButtonClass : GUIElementClass
 
     private static string namePrefix = "guib_";
 
-    private static bool enumeratedGUIClicks;
+    private static bool enumeratedGUIButtons;
 
     private bool clickFlag;
 
@@ -74,10 +74,10 @@ public class GUIButtonClass : GUIElementClass
 
     public virtual void Update()
     {
-        if (!enumeratedGUIClicks)
+        if (!enumeratedGUIButtons)
         {
             allGUIButtons = (GUIButtonClass[]) FindObjectsOfType(typeof (GUIButtonClass));
-            enumeratedGUIClicks = true;
+            enumeratedGUIButtons = true;
         }
         if (menuItem != MENU_ITEM.DEFAULT && IsClick())
             GUIClass.GetGUIObject().MenuItemClick(menuItem);
