@@ -19,7 +19,7 @@ public class GUIContainerClass : MonoBehaviour
         return (texture
                     ? Create(menuItemContainer, texture,
                              new Vector2(Screen.width - texture.width, Screen.height - texture.height), fit)
-                    : Create(menuItemContainer, texture, new Vector2(0, 0), fit));
+                    : Create(menuItemContainer, texture, Vector2.zero, fit));
     }
 
     public static GUIContainerClass Create(MENU_ITEM_CONTAINER menuItemContainer, Texture texture, Vector2 size,
