@@ -77,9 +77,9 @@ public class CONST
 
     public static float moveSpeed = 3;
 
-    public static float lowGamageDist = 1.5f;
+    public static float lowDamageDist = 1.5f;
 
-    public static float highGamageDist = 0.7f;
+    public static float highDamageDist = 0.7f;
 
     public static int initLife = 2;
 
