@@ -1,4 +1,4 @@
-// The jobs of the splash, the loader and the menus, run as the example starts them and driven with clicks.
+// What the splash, the loader and the menus do, run as the example starts them and driven with clicks.
 // The game scene is loaded once: GUIClass keeps its active screen in a static.
 using System.IO;
 using System.Linq;
@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-[TestCaseOrderer("ByName", "Tests")]
+[TestCaseOrderer("InWrittenOrder", "Tests")]
 public class GameTests
 {
     static GameTests()
@@ -31,7 +31,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job01_SplashFadesInAndOutClickSkipsThenLoadsTheLoader()
+    public void SplashFadesInAndOutClickSkipsThenLoadsTheLoader()
     {
         Application.LoadLevel("splash");
         GUITexture splash = ((AndroidLoader) Object.FindObjectOfType(typeof (AndroidLoader))).guiTexture;
@@ -51,7 +51,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job01_SplashLogsAndSkipsAMissingPng()
+    public void SplashLogsAndSkipsAMissingPng()
     {
         string assets = Directory.CreateTempSubdirectory().FullName;
         Directory.CreateDirectory(Path.Combine(assets, "StreamingAssets"));
@@ -69,7 +69,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job02_LoaderWaitsFiveSecondsOnTheFirstRunThenLoadsTheGame()
+    public void LoaderWaitsFiveSecondsOnTheFirstRunThenLoadsTheGame()
     {
         Application.LoadLevel("load");
         Engine.Run(4.9f);
@@ -82,7 +82,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job03_MainMenuShowsAtStartEveryOtherScreenHidden()
+    public void MainMenuShowsAtStartEveryOtherScreenHidden()
     {
         Game();
         Assert.Equal(new[] {"guic_MAIN_MENU"}, Host.Screens());
@@ -93,7 +93,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job04_AGameStartsThroughTheDifficultyAndRoundScreensAndItsTimeCounts()
+    public void AGameStartsThroughTheDifficultyAndRoundScreensAndItsTimeCounts()
     {
         Game();
         Host.Click(512, 245);
@@ -114,7 +114,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job05_PauseStopsTheTimeResumeGoesOnTheMenuButtonLeadsBack()
+    public void PauseStopsTheTimeResumeGoesOnTheMenuButtonLeadsBack()
     {
         Game();
         Host.Click(512, 245);
@@ -137,7 +137,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job06_OptionsLightTheSavedDifficultyAndKeepTheVolumes()
+    public void OptionsLightTheSavedDifficultyAndKeepTheVolumes()
     {
         Game();
         PlayerPrefs.SetInt("option_diff", (int) DIFF.MEDIUM);
@@ -162,7 +162,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job07_TutorialPagesStayInBoundsSkipLeadsToTheDifficulty()
+    public void TutorialPagesStayInBoundsSkipLeadsToTheDifficulty()
     {
         Game();
         Host.Click(911, 706);
@@ -181,7 +181,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job08_CreditsUrlButtonOpensTheUrl()
+    public void CreditsUrlButtonOpensTheUrl()
     {
         Game();
         Host.Click(860, 100);
@@ -192,7 +192,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job09_BackKeyOnTheMainMenuAsksNoReturnsYesQuits()
+    public void BackKeyOnTheMainMenuAsksNoReturnsYesQuits()
     {
         Game();
         Host.Click(532, 69);
@@ -214,7 +214,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job10_ConsolePrintsOpensWithItsToggleListsNewestLastAndScrolls()
+    public void ConsolePrintsOpensWithItsToggleListsNewestLastAndScrolls()
     {
         Game();
         Assert.Matches(@"^CONSOLE\(\d{4}\.\d\d\): > first\n", Host.Output(() => Console.AddMessage("first")));
@@ -232,7 +232,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job99_LoaderWaitsATenthOfASecondOnLaterRuns()
+    public void LoaderWaitsATenthOfASecondOnLaterRuns()
     {
         PlayerPrefs.SetString("of_approval_screen", "yes");
         Application.LoadLevel("load");

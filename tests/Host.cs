@@ -1,4 +1,4 @@
-// What the tests share: the engine's state is static, so tests run one at a time, in the order of their names.
+// What the tests share: the engine's state is static, so tests run one at a time, in the order they are written.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -10,11 +10,11 @@ using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class ByName : ITestCaseOrderer
+public class InWrittenOrder : ITestCaseOrderer
 {
     public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
     {
-        return testCases.OrderBy(t => t.TestMethod.Method.Name, System.StringComparer.Ordinal);
+        return testCases.OrderBy(t => ((IReflectionMethodInfo) t.TestMethod.Method).MethodInfo.MetadataToken);
     }
 }
 
